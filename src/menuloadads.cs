@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class menuloadads : MonoBehaviour
+{
+
+ 	
+
+    // Start is called before the first frame update
+    void Start()
+    {
+	
+	admob.Admob.Instance().removeBanner("Left");	
+	admob.Admob.Instance().initAdmob("YOUR_ADMOB_BANNER_ID","YOUR_ADMOB_INTERSTITIAL_ID");
+	admob.Admob.Instance().loadInterstitial();
+	admob.Admob.Instance().showInterstitial();
+	admob.Admob.Instance().loadInterstitial();
+	admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner,admob.AdPosition.TOP_LEFT,0,"Top");	
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+}
