@@ -158,7 +158,7 @@ public class gameplay : MonoBehaviour
     public void Next()
     {
         Time.timeScale = 1;
-        if (LevelManager.levelnum < 15)
+        if (LevelManager.levelnum < 10)
         {
             LevelManager.levelnum++;
             Application.LoadLevel(2);

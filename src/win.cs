@@ -46,9 +46,9 @@ public class win : MonoBehaviour
     void Win()
     {
         LevelComplete.SetActive(true);
-        if (PlayerPrefs.GetInt("unlockstatus") < LevelManager.levelnum)
+        if (PlayerPrefs.GetInt("unlocklevel") < LevelManager.levelnum)
         {
-            PlayerPrefs.SetInt("unlockstatus", LevelManager.levelnum);
+            PlayerPrefs.SetInt("unlocklevel", LevelManager.levelnum);
         }
 
     }
