@@ -90,7 +90,7 @@ namespace UnityEngine
 			p?.children.Add(this);
 		}
 		public Transform GetChild(int index) { return children[index]; }
-		public int GetSiblingIndex() { return parent == null ? 0 : parent.children.IndexOf(this); }
+		public int GetSiblingIndex() { return parent.children.IndexOf(this); }
 		public void Rotate(float x, float y, float z) { eulerAngles = new Vector3(angles.x + x, angles.y + y, angles.z + z); }
 		// Heading from x and z, pitch from y (a positive pitch looks down).
 		public void LookAt(Transform target)
