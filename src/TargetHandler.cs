@@ -11,7 +11,7 @@ public class TargetHandler : MonoBehaviour
     {
 		Time.timeScale = 1;
 		arrow = GameObject.Find("arrow");
-		arrow.gameObject.GetComponent<checkpointtarget>().newtarget(gameObject);
+		arrow.GetComponent<checkpointtarget>().newtarget(gameObject);
 	}
 
 	// Update is called once per frame

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public string name;
 		public string tag = "Untagged";
 		public Transform transform;
-		public GameObject gameObject { get { return this; } }
 		public List<Component> components = new List<Component>();
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
